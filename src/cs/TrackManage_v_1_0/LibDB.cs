@@ -1454,7 +1454,7 @@ namespace TrackManage_v_1_0
                     line = (string)arQRYResult[i];
                     line = line.Replace( LibDB.STR_RS_TOKEN, "" );
 
-                    calCustDayTotal( v_custUserName, v_cust, v_custValidDate, line, v_custLat, v_custLng, v_custArea,
+                    calCustDayTotal( v_custUserName, v_cust, LibUtil.convertDBdateToFullDate( v_custValidDate ), line, v_custLat, v_custLng, v_custArea,
                         LibUtil.trimColonStr(aryWorkingHR[0]), LibUtil.trimColonStr(aryWorkingHR[1]) );
                 }
             }
