@@ -150,11 +150,21 @@ namespace TrackManage_v_1_0
             if ( frmMC == null )
             {
                 frmMC = new FrmMC( this );
+                frmMC.VisibleChanged += new EventHandler( this.frmMC_VisibleChanged );
             }
             frmMC.setTargetCtl( v_ctrlTarget );
             frmMC.clearInfoDate( );
             frmMC.setInfoDate( v_aryDay );
             frmMC.ShowDialog( this );
+        }
+
+        // FrmMC는 날짜를 누르면 자신을 숨긴다 : 숨겨지면 ShowDialog를 끝낸다.
+        private void frmMC_VisibleChanged( object sender, EventArgs e )
+        {
+            if ( !frmMC.Visible )
+            {
+                frmMC.DialogResult = DialogResult.OK;
+            }
         }
 
         public static void saveSysLog( string v_strLog )
