@@ -4,6 +4,6 @@ set -e
 top="$(cd "$(dirname "$0")/.." && pwd)"
 "$top/scripts/start-db.sh"
 dotnet build "$top/tests/TrackManage.Tests/TrackManage.Tests.csproj" -nologo -v q
-pkgs="${NUGET_PACKAGES:-$HOME/.nuget/packages}"
+pkgs="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')"
 cd "$top/tests/TrackManage.Tests/bin/Debug/net48"
 xvfb-run -a mono "$pkgs/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" TrackManage.Tests.dll "$@"
