@@ -45,14 +45,14 @@ namespace TrackManage.Tests
             return "$" + v_body + "*" + sum.ToString("X2");
         }
 
-        // v_rec: "hhmmss,lat,lng,speed,ddmmyy" (UTC); each $GPRMC is followed by a $GPGGA
+        // v_rec: "hhmmss,lat,lng,speed,ddmmyy[,course]" (UTC); each $GPRMC is followed by a $GPGGA
         public static string write(string v_name, params string[] v_rec)
         {
             StringWriter w = new StringWriter();
             foreach (string rec in v_rec)
             {
                 string[] f = rec.Split(',');
-                w.WriteLine(nmea("GPRMC," + f[0] + ",A," + f[1] + ",N," + f[2] + ",E," + f[3] + ",84.4," + f[4] + ",,,A"));
+                w.WriteLine(nmea("GPRMC," + f[0] + ",A," + f[1] + ",N," + f[2] + ",E," + f[3] + "," + (f.Length > 5 ? f[5] : "84.4") + "," + f[4] + ",,,A"));
                 w.WriteLine(nmea("GPGGA," + f[0] + "," + f[1] + ",N," + f[2] + ",E,1,08,0.9,10.0,M,,M,,"));
             }
             string path = Path.Combine(Path.GetTempPath(), v_name + ".txt");

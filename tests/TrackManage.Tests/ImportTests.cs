@@ -35,6 +35,20 @@ namespace TrackManage.Tests
         }
 
         [Fact]
+        public void CourseLongerThanItsFieldIsCutNotLost()
+        {
+            // a course of "165.48" does not fit the VARCHAR(5) angle: the server runs without strict mode, as the program's own did
+            Logger.addUser(frmMain, "u_course");
+            string[] ary = Logger.day("021208");
+            for (int i = 0; i < ary.Length; i++) ary[i] += ",165.48";
+            Assert.True(Logger.import(frmMain, "u_course", Logger.write("u_course", ary)));
+
+            Assert.Equal("090012[|]10.0[|]165.4[|]",
+                Logger.query("SELECT vtime, speed, angle FROM " + DBFixture.DB_NAME + ".rmc_u_course_081202 WHERE vtime='090012'"));
+            Assert.Equal("0.02[|]", Logger.query("SELECT total_km FROM " + DBFixture.DB_NAME + ".day_total WHERE user_name='u_course'"));
+        }
+
+        [Fact]
         public void SecondImportReplacesRowsOnlyWhenAskedTo()
         {
             Logger.addUser(frmMain, "u_cover");
