@@ -82,6 +82,7 @@ namespace TrackManage_v_1_0
                     this.isReplaceYesALL = this.rdReplaceYesAll.Checked;
                     this.isExit = false;
                     this.isRunning = true;
+                    bool isAllDone = true;
                     for (int i = 0; i < selectedIndices.Count; i++)
                     {
                         if (this.isExit)
@@ -89,12 +90,12 @@ namespace TrackManage_v_1_0
                             break;
                         }
                         this.frmMain.libDB.cur_tbName_RMC = null;
-                        this.parseDataFromFile(curUser, strGMT, this.loggerDataFiles[selectedIndices[i]], null, null, this.isReplaceYesALL);
+                        isAllDone &= this.parseDataFromFile(curUser, strGMT, this.loggerDataFiles[selectedIndices[i]], null, null, this.isReplaceYesALL);
                         this.frmMain.libDB.cur_tbName_RMC = null;
                     }
                     this.isExit = true;
                     this.isRunning = false;
-                    MessageBox.Show(LangLib.getCaption("msg_finish"));
+                    MessageBox.Show(LangLib.getCaption(isAllDone ? "msg_finish" : "msg_Fail"));
                     base.Close();
                 }
                 else
@@ -278,8 +279,9 @@ namespace TrackManage_v_1_0
                 str4 = str4.Substring(0, 8);
                 flag = true;
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                LibDB.errorDO(exception);
                 flag = false;
             }
             return flag;

@@ -60,6 +60,19 @@ namespace TrackManage.Tests
             Assert.Equal("10.0[|]", Logger.query(sql));
             Logger.import(frmMain, "u_cover", path, true);
             Assert.Equal("20.0[|]", Logger.query(sql));
+            // the replaced stop row is stored again with its stay seconds
+            Assert.Equal("9[|]", Logger.query("SELECT stay_time FROM " + DBFixture.DB_NAME + ".rmc_u_cover_240102 WHERE vtime='090002'"));
+        }
+
+        [Fact]
+        public void FileThatCannotBeReadIsLoggedAsAFailure()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "u_gone.txt");
+            string log = FrmMain.getAppFilePath(LibIO.STR_LOG_FILE);
+            File.Delete(path);
+            File.Delete(log);
+            Assert.False(Logger.import(frmMain, "u_cover", path));
+            Assert.Contains("FileNotFoundException", File.ReadAllText(log));
         }
 
         [Fact]

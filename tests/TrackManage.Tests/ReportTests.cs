@@ -63,5 +63,16 @@ namespace TrackManage.Tests
             Assert.Equal("Report of All Users", child.Text);
             child.Close();
         }
+
+        [Fact]
+        public void UserReportTabKeepsOnePanel()
+        {
+            FrmUserManage frm = new FrmUserManage(frmMain);
+            frm.addPanReport();
+            frm.addPanReport();
+            Control tab = (Control)typeof(FrmUserManage).GetField("tabPageUserReport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            Assert.Single(tab.Controls);
+            frm.Dispose();
+        }
     }
 }

@@ -1731,7 +1731,7 @@ namespace TrackManage_v_1_0
                     {
                         deleteOneRMC( v_DBtbName, v_aryOneRMC[aryDataIdxRMC[0]] );
 
-                        bRet = insertOneRMC( v_aryOneRMC, v_DBtbName, v_will_cover );
+                        bRet = insertOneRMCDO( v_aryOneRMC, v_DBtbName, v_will_cover );
                     }
                 }
                 

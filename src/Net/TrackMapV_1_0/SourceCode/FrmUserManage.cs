@@ -1160,10 +1160,14 @@ namespace TrackManage_v_1_0
 
         public void addPanReport()
         {
-            frmMain.panReport = new PanReport(this.frmMain);
-            frmMain.panReport.Dock = DockStyle.Fill;
-            frmMain.panReport.setOneUserMod();
-            this.tabPageUserReport.Controls.Add(frmMain.panReport);
+            if (this.tabPageUserReport.Controls.Count == 0)
+            {
+                frmMain.panReport = new PanReport(this.frmMain);
+                frmMain.panReport.Dock = DockStyle.Fill;
+                frmMain.panReport.setOneUserMod();
+                this.tabPageUserReport.Controls.Add(frmMain.panReport);
+            }
+            frmMain.panReport = (PanReport)this.tabPageUserReport.Controls[0];
             frmMain.panReport.setCurUserName(this.txtUserName.Text);
         }
 
