@@ -67,15 +67,15 @@ namespace TrackManage_v_1_0
             this.labWorkingHRST = new System.Windows.Forms.Label();
             this.cmbUserGMT = new System.Windows.Forms.ComboBox();
             this.labUserGMT = new System.Windows.Forms.Label();
-            this.gpReocrd = new System.Windows.Forms.GroupBox();
+            this.gpRecord = new System.Windows.Forms.GroupBox();
             this.labTotalVal = new System.Windows.Forms.Label();
             this.labDistUnit2 = new System.Windows.Forms.Label();
             this.labTotalDist = new System.Windows.Forms.Label();
             this.panel1 = new System.Windows.Forms.Panel();
             this.txtRecordDate = new System.Windows.Forms.DateTimePicker();
             this.labDistUnit = new System.Windows.Forms.Label();
-            this.labReocrdVal = new System.Windows.Forms.Label();
-            this.labReocrdDist = new System.Windows.Forms.Label();
+            this.labRecordVal = new System.Windows.Forms.Label();
+            this.labRecordDist = new System.Windows.Forms.Label();
             this.labRecordDate = new System.Windows.Forms.Label();
             this.txtNO = new System.Windows.Forms.TextBox();
             this.btnSure = new System.Windows.Forms.Button();
@@ -115,7 +115,7 @@ namespace TrackManage_v_1_0
             this.ctMenuTreeUser.SuspendLayout();
             this.tabCtrlUser.SuspendLayout();
             this.tabPageUserProfile.SuspendLayout();
-            this.gpReocrd.SuspendLayout();
+            this.gpRecord.SuspendLayout();
             this.tabPageUserOwnCust.SuspendLayout();
             this.panel3.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -195,7 +195,7 @@ namespace TrackManage_v_1_0
             this.tabPageUserProfile.Controls.Add(this.labWorkingHRST);
             this.tabPageUserProfile.Controls.Add(this.cmbUserGMT);
             this.tabPageUserProfile.Controls.Add(this.labUserGMT);
-            this.tabPageUserProfile.Controls.Add(this.gpReocrd);
+            this.tabPageUserProfile.Controls.Add(this.gpRecord);
             this.tabPageUserProfile.Controls.Add(this.txtNO);
             this.tabPageUserProfile.Controls.Add(this.btnSure);
             this.tabPageUserProfile.Controls.Add(this.txtUserNO);
@@ -265,23 +265,23 @@ namespace TrackManage_v_1_0
             this.labUserGMT.TabIndex = 13;
             this.labUserGMT.Text = "GMT";
             // 
-            // gpReocrd
+            // gpRecord
             // 
-            this.gpReocrd.Controls.Add(this.labTotalVal);
-            this.gpReocrd.Controls.Add(this.labDistUnit2);
-            this.gpReocrd.Controls.Add(this.labTotalDist);
-            this.gpReocrd.Controls.Add(this.panel1);
-            this.gpReocrd.Controls.Add(this.txtRecordDate);
-            this.gpReocrd.Controls.Add(this.labDistUnit);
-            this.gpReocrd.Controls.Add(this.labReocrdVal);
-            this.gpReocrd.Controls.Add(this.labReocrdDist);
-            this.gpReocrd.Controls.Add(this.labRecordDate);
-            this.gpReocrd.Location = new System.Drawing.Point(448, 36);
-            this.gpReocrd.Name = "gpReocrd";
-            this.gpReocrd.Size = new System.Drawing.Size(251, 138);
-            this.gpReocrd.TabIndex = 12;
-            this.gpReocrd.TabStop = false;
-            this.gpReocrd.Text = "Record";
+            this.gpRecord.Controls.Add(this.labTotalVal);
+            this.gpRecord.Controls.Add(this.labDistUnit2);
+            this.gpRecord.Controls.Add(this.labTotalDist);
+            this.gpRecord.Controls.Add(this.panel1);
+            this.gpRecord.Controls.Add(this.txtRecordDate);
+            this.gpRecord.Controls.Add(this.labDistUnit);
+            this.gpRecord.Controls.Add(this.labRecordVal);
+            this.gpRecord.Controls.Add(this.labRecordDist);
+            this.gpRecord.Controls.Add(this.labRecordDate);
+            this.gpRecord.Location = new System.Drawing.Point(448, 36);
+            this.gpRecord.Name = "gpRecord";
+            this.gpRecord.Size = new System.Drawing.Size(251, 138);
+            this.gpRecord.TabIndex = 12;
+            this.gpRecord.TabStop = false;
+            this.gpRecord.Text = "Record";
             // 
             // labTotalVal
             // 
@@ -335,24 +335,24 @@ namespace TrackManage_v_1_0
             this.labDistUnit.TabIndex = 14;
             this.labDistUnit.Text = "(KM)";
             // 
-            // labReocrdVal
+            // labRecordVal
             // 
-            this.labReocrdVal.AutoSize = true;
-            this.labReocrdVal.Font = new System.Drawing.Font("PMingLiU", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
-            this.labReocrdVal.Location = new System.Drawing.Point(126, 50);
-            this.labReocrdVal.Name = "labReocrdVal";
-            this.labReocrdVal.Size = new System.Drawing.Size(17, 16);
-            this.labReocrdVal.TabIndex = 13;
-            this.labReocrdVal.Text = "0";
+            this.labRecordVal.AutoSize = true;
+            this.labRecordVal.Font = new System.Drawing.Font("PMingLiU", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
+            this.labRecordVal.Location = new System.Drawing.Point(126, 50);
+            this.labRecordVal.Name = "labRecordVal";
+            this.labRecordVal.Size = new System.Drawing.Size(17, 16);
+            this.labRecordVal.TabIndex = 13;
+            this.labRecordVal.Text = "0";
             // 
-            // labReocrdDist
+            // labRecordDist
             // 
-            this.labReocrdDist.AutoSize = true;
-            this.labReocrdDist.Location = new System.Drawing.Point(17, 53);
-            this.labReocrdDist.Name = "labReocrdDist";
-            this.labReocrdDist.Size = new System.Drawing.Size(81, 12);
-            this.labReocrdDist.TabIndex = 12;
-            this.labReocrdDist.Text = "Record Distance";
+            this.labRecordDist.AutoSize = true;
+            this.labRecordDist.Location = new System.Drawing.Point(17, 53);
+            this.labRecordDist.Name = "labRecordDist";
+            this.labRecordDist.Size = new System.Drawing.Size(81, 12);
+            this.labRecordDist.TabIndex = 12;
+            this.labRecordDist.Text = "Record Distance";
             // 
             // labRecordDate
             // 
@@ -691,8 +691,8 @@ namespace TrackManage_v_1_0
             this.tabCtrlUser.ResumeLayout(false);
             this.tabPageUserProfile.ResumeLayout(false);
             this.tabPageUserProfile.PerformLayout();
-            this.gpReocrd.ResumeLayout(false);
-            this.gpReocrd.PerformLayout();
+            this.gpRecord.ResumeLayout(false);
+            this.gpRecord.PerformLayout();
             this.tabPageUserOwnCust.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
@@ -727,10 +727,10 @@ namespace TrackManage_v_1_0
         private System.Windows.Forms.TabPage tabPageUserOwnCust;
         private System.Windows.Forms.ListBox lstOwnCust;
         private System.Windows.Forms.Label labRecordDate;
-        private System.Windows.Forms.GroupBox gpReocrd;
+        private System.Windows.Forms.GroupBox gpRecord;
         private System.Windows.Forms.Label labDistUnit;
-        private System.Windows.Forms.Label labReocrdVal;
-        private System.Windows.Forms.Label labReocrdDist;
+        private System.Windows.Forms.Label labRecordVal;
+        private System.Windows.Forms.Label labRecordDist;
         private System.Windows.Forms.DateTimePicker txtRecordDate;
         private System.Windows.Forms.Label labTotalVal;
         private System.Windows.Forms.Label labDistUnit2;
@@ -829,12 +829,12 @@ namespace TrackManage_v_1_0
          private void btnSure_Click(object sender, EventArgs e)
         {
             bool bRet = false;
-            OneUser aryValue;
+            OneUser oneUser;
             if (mod == 0 )
             {
                 // record ID, user name, user phone, user email, GMT, record date ,WorkingHRST, WorkingHRED
-                aryValue = new OneUser(null, this.txtUserName.Text, this.txtUserPhone.Text, this.txtUserEmail.Text, "" + this.cmbUserGMT.SelectedItem, LibUtil.convertFullDateToDBdate(this.txtRecordDate.Text), "" + this.cmbWorkingHRST.SelectedItem, "" + this.cmbWorkingHRED.SelectedItem);
-                bRet = frmMain.libDB.addOneUser(aryValue.aryOneUserValue);
+                oneUser = new OneUser(null, this.txtUserName.Text, this.txtUserPhone.Text, this.txtUserEmail.Text, "" + this.cmbUserGMT.SelectedItem, LibUtil.convertFullDateToDBdate(this.txtRecordDate.Text), "" + this.cmbWorkingHRST.SelectedItem, "" + this.cmbWorkingHRED.SelectedItem);
+                bRet = frmMain.libDB.addOneUser(oneUser.aryOneUserValue);
                 if ( bRet == true)
                 {
                     try
@@ -848,8 +848,8 @@ namespace TrackManage_v_1_0
             }
             else if (mod == 1 )
             {
-                aryValue = new OneUser(txtUserNO.Text, this.txtUserName.Text, this.txtUserPhone.Text, this.txtUserEmail.Text, "" + this.cmbUserGMT.SelectedItem, LibUtil.convertFullDateToDBdate(this.txtRecordDate.Text), "" + this.cmbWorkingHRST.SelectedItem, "" + this.cmbWorkingHRED.SelectedItem);
-                bRet = frmMain.libDB.editOneUser(aryValue.aryOneUserValue);
+                oneUser = new OneUser(txtUserNO.Text, this.txtUserName.Text, this.txtUserPhone.Text, this.txtUserEmail.Text, "" + this.cmbUserGMT.SelectedItem, LibUtil.convertFullDateToDBdate(this.txtRecordDate.Text), "" + this.cmbWorkingHRST.SelectedItem, "" + this.cmbWorkingHRED.SelectedItem);
+                bRet = frmMain.libDB.editOneUser(oneUser.aryOneUserValue);
                 if ((strPreWorkingHRST != "" + this.cmbWorkingHRST.SelectedItem ) || (strPreWorkingHRED != "" + this.cmbWorkingHRED.SelectedItem))
                 {
                     frmMain.libDB.changeAllLogDayByUserDO(this.txtUserName.Text);
@@ -994,7 +994,7 @@ namespace TrackManage_v_1_0
                 this.txtRecordDate.Text = oneUser.getRecordDateFull();
                 this.cmbWorkingHRST.SelectedItem = oneUser.getWorkingHRST();
                 this.cmbWorkingHRED.SelectedItem = oneUser.getWorkingHRED();
-                this.labReocrdVal.Text = this.frmMain.libDB.getSumKMByUserFromSomeDay(oneUser.getUserName(),oneUser.getRecordDate());
+                this.labRecordVal.Text = this.frmMain.libDB.getSumKMByUserFromSomeDay(oneUser.getUserName(),oneUser.getRecordDate());
                 this.labTotalVal.Text = this.frmMain.libDB.getSumKMByUser(oneUser.getUserName());
 
                 // User owner data

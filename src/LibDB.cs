@@ -526,7 +526,7 @@ namespace TrackManage_v_1_0
         {
             if (!isExistedTB_DayTotal())
             {
-                createTB_DayToatl();
+                createTB_DayTotal();
             }
         }
 
@@ -535,7 +535,7 @@ namespace TrackManage_v_1_0
             return isExistedDBTableName(strDBName + ".day_total");
         }
 
-        public bool createTB_DayToatl()
+        public bool createTB_DayTotal()
         {
             try
             {
@@ -567,7 +567,7 @@ namespace TrackManage_v_1_0
         {
             if (!isExistedTB_CustDayTotal())
             {
-                createTB_CustDayToatl();
+                createTB_CustDayTotal();
             }
         }
 
@@ -576,7 +576,7 @@ namespace TrackManage_v_1_0
             return isExistedDBTableName(strDBName + ".cust_day_total");
         }
 
-        public bool createTB_CustDayToatl()
+        public bool createTB_CustDayTotal()
         {
             try
             {

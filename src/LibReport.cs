@@ -360,9 +360,9 @@ namespace TrackManage_v_1_0
                     bufSTR.Append(strTmp);
                     bufSTR.Append(Environment.NewLine);
                 }
-                String strHTML = bufSTR.ToString();
+                String strData = bufSTR.ToString();
                 bufSTR.Remove(0, bufSTR.Length);
-                return LibIO.saveDataToFile(v_strFullFN, strHTML);
+                return LibIO.saveDataToFile(v_strFullFN, strData);
             }
             catch
             {

@@ -9,7 +9,7 @@ namespace TrackManage_v_1_0
     {
         #region GLOBAL
         //const value
-        private static String STR_URL_CLICK_MAP = @".\map\map_track.htm";
+        private static String STR_URL_TRACK_MAP = @".\map\map_track.htm";
         //int value
         public static int INT_TRACK_MAX_POINT = 150;
         public static int INT_TRACK_SPEED_LIMIT = 10; 
@@ -55,7 +55,7 @@ namespace TrackManage_v_1_0
                 //初始化顯示
                 if (webMap.Url == null)
                 {
-                    webMap.Url = new Uri(Path.GetDirectoryName(Application.ExecutablePath) + STR_URL_CLICK_MAP);
+                    webMap.Url = new Uri(Path.GetDirectoryName(Application.ExecutablePath) + STR_URL_TRACK_MAP);
                     isFirstTime = true;
 
                     this.hidePlayCtrl(); //隱藏播放控制區
@@ -248,8 +248,8 @@ namespace TrackManage_v_1_0
 
         private void tkBarTrackPlay_Scroll(object sender, EventArgs e)
         {
-            String stepAry = "" + tkBarTrackPlay.Value;
-            webMap.Document.InvokeScript("setScrollIdx", new object[] { stepAry });
+            String strIdx = "" + tkBarTrackPlay.Value;
+            webMap.Document.InvokeScript("setScrollIdx", new object[] { strIdx });
             pauseMode();
         }
         /// <summary>
