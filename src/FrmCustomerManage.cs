@@ -404,9 +404,8 @@ namespace TrackManage_v_1_0
                     showCustIMG();
                 }
             }
-            catch (Exception exp)
+            catch
             {
-                string msg = exp.ToString();
             }
         }
 

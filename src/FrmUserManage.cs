@@ -12,10 +12,7 @@ namespace TrackManage_v_1_0
         private System.ComponentModel.IContainer components = null;
         private FrmMain frmMain = null;
         private ArrayList aryUser = new ArrayList();
-        private ArrayList aryCust = new ArrayList();
         private ArrayList aryCustOwn = new ArrayList();
-        private ArrayList aryCustOther = new ArrayList();
-        private ArrayList aryCol = new ArrayList();
         private int mod = 0;
         private TreeNode curNode = null;
         private int idxCurUser = -1;

@@ -252,7 +252,7 @@ namespace TrackManage_v_1_0
                         dtname = readerSQL.GetDataTypeName(i);
                         if (dtname == "INT")
                         {
-                            line = line + ((readerSQL.GetInt32(i))).ToString();
+                            line = line + readerSQL.GetInt32(i).ToString();
                             
                         } else if (dtname.Contains("CHAR"))
                         {
@@ -299,7 +299,7 @@ namespace TrackManage_v_1_0
                     dtname = readerSQL.GetDataTypeName(readerSQL.FieldCount - 1);
                     if (dtname == "INT")
                     {
-                        line = line + ((readerSQL.GetInt32(readerSQL.FieldCount - 1))).ToString();
+                        line = line + readerSQL.GetInt32(readerSQL.FieldCount - 1).ToString();
 
                     }
                     else if (dtname.Contains("CHAR"))
@@ -315,7 +315,7 @@ namespace TrackManage_v_1_0
                         dtname = readerSQL.GetDataTypeName(i);
                         if (dtname == "INT")
                         {
-                            line = line + ((readerSQL.GetInt32(i))).ToString();
+                            line = line + readerSQL.GetInt32(i).ToString();
 
                         }
                         else if (dtname.Contains("CHAR"))
@@ -393,7 +393,7 @@ namespace TrackManage_v_1_0
             try
             {
                 String strSQL = "CREATE DATABASE " + strDBName;
-                String strSQLResult = executeSQL( strSQL );
+                executeSQL( strSQL );
                 return true;
             }
             catch ( Exception e )
@@ -407,10 +407,8 @@ namespace TrackManage_v_1_0
         {
             try
             {
-                String strTBName = v_DBtbName;
-
-                String strSQL = "Select count(*) from " + quoteTableName( strTBName );
-                String strSQLResult = executeSQL( strSQL );
+                String strSQL = "Select count(*) from " + quoteTableName( v_DBtbName );
+                executeSQL( strSQL );
 
                 return true;
             }
@@ -716,7 +714,7 @@ namespace TrackManage_v_1_0
             bool ret = false;
             try
             {
-                if ( v_aryOneUserValue == null || v_aryOneUserValue.Length != TrackManage_v_1_0.OneUser.INT_FIELD_LEN )
+                if ( v_aryOneUserValue == null || v_aryOneUserValue.Length != OneUser.INT_FIELD_LEN )
                 {
                     return false;
                 }
@@ -763,7 +761,7 @@ namespace TrackManage_v_1_0
             bool ret = false;
             try
             {
-                if ( v_aryOneUserValue == null || v_aryOneUserValue.Length != TrackManage_v_1_0.OneUser.INT_FIELD_LEN )
+                if ( v_aryOneUserValue == null || v_aryOneUserValue.Length != OneUser.INT_FIELD_LEN )
                 {
                     return false;
                 }
@@ -903,7 +901,7 @@ namespace TrackManage_v_1_0
             bool ret = false;
             try
             {
-                if ( v_aryOneCustValue == null || v_aryOneCustValue.Length != TrackManage_v_1_0.OneCustomer.INT_FIELD_LEN )
+                if ( v_aryOneCustValue == null || v_aryOneCustValue.Length != OneCustomer.INT_FIELD_LEN )
                 {
                     return false;
                 }
@@ -951,7 +949,7 @@ namespace TrackManage_v_1_0
             bool ret = false;
             try
             {
-                if ( v_aryOneCustValue == null || v_aryOneCustValue.Length != TrackManage_v_1_0.OneCustomer.INT_FIELD_LEN )
+                if ( v_aryOneCustValue == null || v_aryOneCustValue.Length != OneCustomer.INT_FIELD_LEN )
                 {
                     return false;
                 }
@@ -1007,7 +1005,7 @@ namespace TrackManage_v_1_0
 
         #endregion
 
-        #region day total for API 14
+        #region day total
         public bool addOneDayTotal(string v_user, string v_date, string v_total_km, string v_total_sec)
         {
             bool ret = false;
@@ -1052,7 +1050,7 @@ namespace TrackManage_v_1_0
             return ret;
         }
         #endregion
-        #region customer day total for API 15
+        #region customer day total
         public bool addOneCustDayTotal(string v_user, string v_cust, string v_date, string v_total_sec)
         {
             bool ret = false;
@@ -1217,8 +1215,7 @@ namespace TrackManage_v_1_0
                 if (strSQLResult != null)
                 {
                     strSQLResult = strSQLResult.Replace(LibDB.STR_RS_NEWLINE, "");
-                    Int32 total_sec = Convert.ToInt32(strSQLResult);
-                    return total_sec;
+                    return Convert.ToInt32(strSQLResult);
                 }
 
             }
@@ -1236,18 +1233,13 @@ namespace TrackManage_v_1_0
         {
             int total = v_DBtbName.Length;
             int start = v_DBtbName.IndexOf( "rmc_" );
-            string user = v_DBtbName.Substring( start + 4, total - 11 - start );
-            string date = v_DBtbName.Substring( total - 6, 6 );
-            return user;
+            return v_DBtbName.Substring( start + 4, total - 11 - start );
         }
 
         public static string getDateFromDBTableName(string v_DBtbName)
         {
             int total = v_DBtbName.Length;
-            int start = v_DBtbName.IndexOf("rmc_");
-            string user = v_DBtbName.Substring(start + 4, total - 11 - start);
-            string date = v_DBtbName.Substring(total - 6, 6);
-            return date;
+            return v_DBtbName.Substring(total - 6, 6);
         }
 
         public void modifySumKM( string v_user, string v_date, String v_timeST, String v_timeED )
@@ -1266,11 +1258,9 @@ namespace TrackManage_v_1_0
                 v_db =  v_db * 1.852;
                 v_db = v_db / 3600;
 
-                string rMarks = String.Format("{0}", v_db);
-                int dotPos = rMarks.IndexOf(".");
-                string strRet = rMarks.Substring(0, dotPos + 3);
-
-                return strRet;
+                string strKM = String.Format("{0}", v_db);
+                int dotPos = strKM.IndexOf(".");
+                return strKM.Substring(0, dotPos + 3);
             }
             catch
             {
@@ -1398,9 +1388,7 @@ namespace TrackManage_v_1_0
         {
             LibUtil.calGMTDatetime( v_GMT, v_time, v_date );
 
-            String strTBName = strDBName + ".rmc_" + v_user + "_" + LibUtil.curGMTDay;
-
-            return strTBName;
+            return strDBName + ".rmc_" + v_user + "_" + LibUtil.curGMTDay;
         }
 
 
@@ -1413,9 +1401,7 @@ namespace TrackManage_v_1_0
         {
             try
             {
-                String strTBName = v_tbName;
-
-                String strSQL = "CREATE TABLE " + quoteTableName( strTBName ) + "(";
+                String strSQL = "CREATE TABLE " + quoteTableName( v_tbName ) + "(";
 
                 for ( int i = 0; i < aryTBFieldNameRMC.Length; i++ )
                 {
@@ -1467,7 +1453,7 @@ namespace TrackManage_v_1_0
                 if ( cur_tbName_RMC == null )
                     return;
 
-                System.Collections.ArrayList arCustQRYResult = TrackManage_v_1_0.OneCustomer.parseCustData(
+                System.Collections.ArrayList arCustQRYResult = OneCustomer.parseCustData(
                     getCustomerByUserName( v_cur_user ) );
 
                 String user = LibDB.getUserFromDBTableName( cur_tbName_RMC );
@@ -1528,7 +1514,7 @@ namespace TrackManage_v_1_0
             {
                 System.Collections.ArrayList arSQLResult = getAllLogDayByUser( v_cur_user );
 
-                System.Collections.ArrayList arCustQRYResult = TrackManage_v_1_0.OneCustomer.parseCustData(
+                System.Collections.ArrayList arCustQRYResult = OneCustomer.parseCustData(
                     getCustomerByUserName( v_cur_user ) );
 
                 String user = v_cur_user;
@@ -1745,9 +1731,7 @@ namespace TrackManage_v_1_0
             bool ret = false;
             try
             {
-                String strTBName = v_DBtbName;
-
-                String strSQL = "DELETE FROM " + quoteTableName( strTBName );
+                String strSQL = "DELETE FROM " + quoteTableName( v_DBtbName );
                 strSQL = strSQL + " where " + "vtime" + "='" + escapeSQL( v_vtime ) + "'";
 
 
@@ -1946,7 +1930,6 @@ namespace TrackManage_v_1_0
         {
             try
             {
-                String[] strRet = new String[2];
                 String strTBName = strDBName + ".user";
 
                 String strSQL = "SELECT working_hr_st, working_hr_ed from " + strTBName;
@@ -1957,8 +1940,7 @@ namespace TrackManage_v_1_0
                 {
                     string line = (string)arSQLResult[0];
                     line = line.TrimEnd(STR_RS_TOKEN.ToCharArray());
-                    strRet = line.Split(new string[] { STR_RS_TOKEN }, StringSplitOptions.None);
-                    return strRet;
+                    return line.Split(new string[] { STR_RS_TOKEN }, StringSplitOptions.None);
                 }
             }
             catch (Exception e)

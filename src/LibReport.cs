@@ -187,7 +187,6 @@ namespace TrackManage_v_1_0
                 return null;
             }
             bufHTML.Remove(0, bufHTML.Length);
-            String strRet;
             try
             {
                 for (int i = 0; i < v_ary[0].Count; i++)
@@ -197,8 +196,7 @@ namespace TrackManage_v_1_0
                     bufHTML.Append(v_ary[1][i]);
                     bufHTML.Append(Environment.NewLine);
                 }
-                strRet = bufHTML.ToString();
-                return strRet;
+                return bufHTML.ToString();
             }
             catch
             {
@@ -208,32 +206,20 @@ namespace TrackManage_v_1_0
 
         public static ArrayList[] calReportDayByUserDate(String v_user, String v_date)
         {
-            ArrayList[] rtnAry = calReportDayByUserDateRawData(v_user, LibUtil.convertFullDateToDBdate(v_date));
-            return rtnAry;
+            return calReportDayByUserDateRawData(v_user, LibUtil.convertFullDateToDBdate(v_date));
         }
 
         public static ArrayList[] calReportWeekByUserDate(String v_user, String v_date)
         {
-            // 回傳值
-            ArrayList[] rtnAry = new ArrayList[2];
-            rtnAry[0] = new ArrayList();
-            rtnAry[1] = new ArrayList();
             ArrayList aryDate = LibUtil.getWeekSTandED(v_date);
-            rtnAry = calReportDataByUserDateAry(v_user, aryDate);
-            return rtnAry;
+            return calReportDataByUserDateAry(v_user, aryDate);
         }
 
         //  月方面的處理
         public static ArrayList[] calReportMonthByUserDate(String v_user, String v_date)
         {
-            //回傳值
-            ArrayList[] rtnAry = new ArrayList[2];
-            rtnAry[0] = new ArrayList();
-            rtnAry[1] = new ArrayList();
             ArrayList aryDate = LibUtil.getMonthSTandED(v_date);
-            rtnAry = calReportDataByUserDateAry(v_user, aryDate);
-
-            return rtnAry;
+            return calReportDataByUserDateAry(v_user, aryDate);
         }
 
         public static ArrayList[] calReportDataByUserDateAry(String v_user, ArrayList v_aryDate)
