@@ -1,11 +1,11 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
 namespace TrackManage_v_1_0
 {
-    using System;
-    using System.ComponentModel;
-    using System.Drawing;
-    using System.IO;
-    using System.Windows.Forms;
-
     public class FrmLoadFile : Form
     {
         private ComboBox cmbUserName;
@@ -19,13 +19,11 @@ namespace TrackManage_v_1_0
         private Label labUserName;
         private ListBox lstFileLoggerData;
         private FrmMain frmMain = null;
-        private DateTime dtStart = DateTime.Now;
         private int idxReadCnt = 0;
         private string[] loggerDataFiles = null;
         public bool isExit = false;
         public bool isRunning = false;
         public bool isReplaceYesALL = false;
-        private System.Collections.ArrayList aryCust = null;
         private ProgressBar psBar;
         private RadioButton rdReplaceNotAll;
         private RadioButton rdReplaceYesAll;
@@ -54,7 +52,7 @@ namespace TrackManage_v_1_0
             {
                 this.isExit = true;
                 Application.DoEvents();
-                base.Close();
+                this.Close();
             }
         }
 
@@ -96,7 +94,7 @@ namespace TrackManage_v_1_0
                     this.isExit = true;
                     this.isRunning = false;
                     MessageBox.Show(LangLib.getCaption(isAllDone ? "msg_finish" : "msg_Fail"));
-                    base.Close();
+                    this.Close();
                 }
                 else
                 {
@@ -120,7 +118,7 @@ namespace TrackManage_v_1_0
 
         private void InitializeComponent()
         {
-            ComponentResourceManager manager = new ComponentResourceManager(typeof(FrmLoadFile));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmLoadFile));
             this.cmbUserName = new ComboBox();
             this.labUserName = new Label();
             this.labFilePath = new Label();
@@ -135,137 +133,136 @@ namespace TrackManage_v_1_0
             this.rdReplaceNotAll = new System.Windows.Forms.RadioButton();
             this.rdReplaceYesAll = new System.Windows.Forms.RadioButton();
             this.gpBoxReplace.SuspendLayout();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.cmbUserName.FormattingEnabled = true;
-            this.cmbUserName.Location = new System.Drawing.Point(0x5b, 0x12);
+            this.cmbUserName.Location = new System.Drawing.Point(91, 18);
             this.cmbUserName.Name = "cmbUserName";
-            this.cmbUserName.Size = new System.Drawing.Size(0xe4, 20);
+            this.cmbUserName.Size = new System.Drawing.Size(228, 20);
             this.cmbUserName.TabIndex = 0;
             this.labUserName.AutoSize = true;
-            this.labUserName.Location = new System.Drawing.Point(11, 0x16);
+            this.labUserName.Location = new System.Drawing.Point(11, 22);
             this.labUserName.Name = "labUserName";
-            this.labUserName.Size = new System.Drawing.Size(0x43, 12);
+            this.labUserName.Size = new System.Drawing.Size(67, 12);
             this.labUserName.TabIndex = 1;
             this.labUserName.Text = "labUserName";
             this.labFilePath.AutoSize = true;
-            this.labFilePath.Location = new System.Drawing.Point(11, 0x35);
+            this.labFilePath.Location = new System.Drawing.Point(11, 53);
             this.labFilePath.Name = "labFilePath";
-            this.labFilePath.Size = new System.Drawing.Size(0x38, 12);
+            this.labFilePath.Size = new System.Drawing.Size(56, 12);
             this.labFilePath.TabIndex = 2;
             this.labFilePath.Text = "labFilePath";
-            this.btnOpenFolder.Image = (Image) manager.GetObject("btnOpenFolder.Image");
-            this.btnOpenFolder.Location = new System.Drawing.Point(0x275, 0x30);
+            this.btnOpenFolder.Image = (Image)resources.GetObject("btnOpenFolder.Image");
+            this.btnOpenFolder.Location = new System.Drawing.Point(629, 48);
             this.btnOpenFolder.Name = "btnOpenFolder";
-            this.btnOpenFolder.Size = new System.Drawing.Size(0x1c, 0x17);
+            this.btnOpenFolder.Size = new System.Drawing.Size(28, 23);
             this.btnOpenFolder.TabIndex = 3;
             this.btnOpenFolder.UseVisualStyleBackColor = true;
             this.btnOpenFolder.Click += new EventHandler(this.btnOpenFolder_Click);
-            this.txtFilePath.Location = new System.Drawing.Point(0x5b, 0x32);
+            this.txtFilePath.Location = new System.Drawing.Point(91, 50);
             this.txtFilePath.Name = "txtFilePath";
-            this.txtFilePath.Size = new System.Drawing.Size(0x214, 0x16);
+            this.txtFilePath.Size = new System.Drawing.Size(532, 22);
             this.txtFilePath.TabIndex = 4;
             this.lstFileLoggerData.FormattingEnabled = true;
             this.lstFileLoggerData.ItemHeight = 12;
-            this.lstFileLoggerData.Location = new System.Drawing.Point(0x5b, 0x4e);
+            this.lstFileLoggerData.Location = new System.Drawing.Point(91, 78);
             this.lstFileLoggerData.Name = "lstFileLoggerData";
             this.lstFileLoggerData.SelectionMode = SelectionMode.MultiExtended;
-            this.lstFileLoggerData.Size = new System.Drawing.Size(0x1d7, 0x160);
+            this.lstFileLoggerData.Size = new System.Drawing.Size(471, 352);
             this.lstFileLoggerData.TabIndex = 5;
-            this.btnCancel.Location = new System.Drawing.Point(0x275, 0x18b);
+            this.btnCancel.Location = new System.Drawing.Point(629, 395);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(0x4b, 0x17);
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 6;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnSure.Location = new System.Drawing.Point(0x275, 0x163);
+            this.btnSure.Location = new System.Drawing.Point(629, 355);
             this.btnSure.Name = "btnSure";
-            this.btnSure.Size = new System.Drawing.Size(0x4b, 0x17);
+            this.btnSure.Size = new System.Drawing.Size(75, 23);
             this.btnSure.TabIndex = 7;
             this.btnSure.Text = "Sure";
             this.btnSure.UseVisualStyleBackColor = true;
             this.btnSure.Click += new EventHandler(this.btnSure_Click);
-            this.psBar.Location = new System.Drawing.Point(13, 0x1ca);
+            this.psBar.Location = new System.Drawing.Point(13, 458);
             this.psBar.Name = "psBar";
-            this.psBar.Size = new System.Drawing.Size(0x2c1, 10);
+            this.psBar.Size = new System.Drawing.Size(705, 10);
             this.psBar.TabIndex = 8;
             this.gpBoxReplace.Controls.Add(this.rdReplaceNotAll);
             this.gpBoxReplace.Controls.Add(this.rdReplaceYesAll);
-            this.gpBoxReplace.Location = new System.Drawing.Point(0x238, 0xab);
+            this.gpBoxReplace.Location = new System.Drawing.Point(568, 171);
             this.gpBoxReplace.Name = "gpBoxReplace";
-            this.gpBoxReplace.Size = new System.Drawing.Size(150, 0x4a);
+            this.gpBoxReplace.Size = new System.Drawing.Size(150, 74);
             this.gpBoxReplace.TabIndex = 9;
             this.gpBoxReplace.TabStop = false;
             this.gpBoxReplace.Text = "Replace the Duplicate Data";
             this.rdReplaceNotAll.AutoSize = true;
             this.rdReplaceNotAll.Checked = true;
-            this.rdReplaceNotAll.Location = new System.Drawing.Point(12, 0x2b);
+            this.rdReplaceNotAll.Location = new System.Drawing.Point(12, 43);
             this.rdReplaceNotAll.Name = "rdReplaceNotAll";
-            this.rdReplaceNotAll.Size = new System.Drawing.Size(0x4d, 0x10);
+            this.rdReplaceNotAll.Size = new System.Drawing.Size(77, 16);
             this.rdReplaceNotAll.TabIndex = 1;
             this.rdReplaceNotAll.TabStop = true;
             this.rdReplaceNotAll.Text = "Not to ALL";
             this.rdReplaceNotAll.UseVisualStyleBackColor = true;
             this.rdReplaceYesAll.AutoSize = true;
-            this.rdReplaceYesAll.Location = new System.Drawing.Point(12, 0x15);
+            this.rdReplaceYesAll.Location = new System.Drawing.Point(12, 21);
             this.rdReplaceYesAll.Name = "rdReplaceYesAll";
-            this.rdReplaceYesAll.Size = new System.Drawing.Size(0x4d, 0x10);
+            this.rdReplaceYesAll.Size = new System.Drawing.Size(77, 16);
             this.rdReplaceYesAll.TabIndex = 0;
             this.rdReplaceYesAll.Text = "Yes to ALL";
             this.rdReplaceYesAll.UseVisualStyleBackColor = true;
-            base.AutoScaleDimensions = new SizeF(6f, 12f);
-            base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x2d6, 0x1d7);
-            base.ControlBox = false;
-            base.Controls.Add(this.gpBoxReplace);
-            base.Controls.Add(this.psBar);
-            base.Controls.Add(this.btnSure);
-            base.Controls.Add(this.btnCancel);
-            base.Controls.Add(this.lstFileLoggerData);
-            base.Controls.Add(this.txtFilePath);
-            base.Controls.Add(this.btnOpenFolder);
-            base.Controls.Add(this.labFilePath);
-            base.Controls.Add(this.labUserName);
-            base.Controls.Add(this.cmbUserName);
+            this.AutoScaleDimensions = new SizeF(6f, 12f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(726, 471);
+            this.ControlBox = false;
+            this.Controls.Add(this.gpBoxReplace);
+            this.Controls.Add(this.psBar);
+            this.Controls.Add(this.btnSure);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.lstFileLoggerData);
+            this.Controls.Add(this.txtFilePath);
+            this.Controls.Add(this.btnOpenFolder);
+            this.Controls.Add(this.labFilePath);
+            this.Controls.Add(this.labUserName);
+            this.Controls.Add(this.cmbUserName);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            base.Name = "FrmLoadFile";
-            base.StartPosition = FormStartPosition.CenterParent;
+            this.Name = "FrmLoadFile";
+            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "FrmLoadFile";
             this.gpBoxReplace.ResumeLayout(false);
             this.gpBoxReplace.PerformLayout();
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         public bool parseDataFromFile(string v_cur_user, string v_strGMT, string v_strFullFN, string v_start_time, string v_end_time, bool v_will_cover)
         {
-            bool flag;
+            bool bRet;
             try
             {
-                this.dtStart = DateTime.Now;
                 this.idxReadCnt = 0;
                 StreamReader reader = new StreamReader(v_strFullFN);
-                string str = null;
-                string v_nmea1 = null;
-                while ((str = reader.ReadLine()) != null)
+                string strLine = null;
+                string strNextNMEA = null;
+                while ((strLine = reader.ReadLine()) != null)
                 {
                     if (this.isExit)
                     {
                         break;
                     }
-                    if (LibNMEA.validRMC(str))
+                    if (LibNMEA.validRMC(strLine))
                     {
-                        v_nmea1 = reader.ReadLine();
-                        if (v_nmea1 == null)
+                        strNextNMEA = reader.ReadLine();
+                        if (strNextNMEA == null)
                         {
                             break;
                         }
-                        if (!LibNMEA.checkSumOne(str, v_nmea1))
+                        if (!LibNMEA.checkSumOne(strLine, strNextNMEA))
                         {
                             MessageBox.Show("Error:#02, please contact with " + FrmMain.STR_COMPANY);
                             break;
                         }
-                        else if (this.frmMain.libDB.oneRMCDO(v_cur_user, v_strGMT, str, v_start_time, v_end_time, v_will_cover))
+                        else if (this.frmMain.libDB.oneRMCDO(v_cur_user, v_strGMT, strLine, v_start_time, v_end_time, v_will_cover))
                         {
                             this.idxReadCnt++;
                         }
@@ -275,16 +272,14 @@ namespace TrackManage_v_1_0
                 reader.Close();
                 this.psBar.Value = 0;
                 this.frmMain.libDB.changeLogDayDO(v_cur_user);
-                string str4 = ((DateTime.Now - this.dtStart)).ToString();
-                str4 = str4.Substring(0, 8);
-                flag = true;
+                bRet = true;
             }
             catch (Exception exception)
             {
                 LibDB.errorDO(exception);
-                flag = false;
+                bRet = false;
             }
-            return flag;
+            return bRet;
         }
 
         public void setUserName(string v_userName)
