@@ -214,7 +214,7 @@ namespace TrackManage_v_1_0
             {
                 OneCustomer oneCust = new OneCustomer(null, this.txtCustName.Text, this.txtCustPhone.Text, this.txtCustEmail.Text,
                                                             this.txtCustLat.Text, this.txtCustLng.Text, this.txtCustArea.Text,
-                                                            LibUtil.convertFullDateToDBdate(this.txtValidDate.Text), string.Concat(cmbCustUserName.SelectedItem),
+                                                            LibUtil.convertFullDateToDBdate(this.txtValidDate.Text), "" + cmbCustUserName.SelectedItem,
                                                             this.txtCustIMG.Text);
                 file_ok = frmMain.libDB.addOneCustomer(oneCust.getAllData());
                 this.mod = 1;
@@ -224,7 +224,7 @@ namespace TrackManage_v_1_0
             {
                 OneCustomer oneCust = new OneCustomer(this.txtCustNO.Text, this.txtCustName.Text, this.txtCustPhone.Text, this.txtCustEmail.Text,
                                                             this.txtCustLat.Text, this.txtCustLng.Text, this.txtCustArea.Text,
-                                                            LibUtil.convertFullDateToDBdate(this.txtValidDate.Text), string.Concat(cmbCustUserName.SelectedItem),
+                                                            LibUtil.convertFullDateToDBdate(this.txtValidDate.Text), "" + cmbCustUserName.SelectedItem,
                                                             this.txtCustIMG.Text);
                 file_ok = frmMain.libDB.editOneCustomer(oneCust.getAllData());
 
@@ -232,8 +232,8 @@ namespace TrackManage_v_1_0
                     this.strPreLng != this.txtCustLng.Text ||
                     this.strPreArea != this.txtCustArea.Text ||
                     this.strPreValidDate != this.txtValidDate.Text ||
-                    this.strPreCustUser != string.Concat(this.cmbCustUserName.SelectedItem))
-                    frmMain.libDB.changeCustLatLngAreaValidDateCustUserDO(this.txtCustName.Text, string.Concat(cmbCustUserName.SelectedItem),
+                    this.strPreCustUser != "" + this.cmbCustUserName.SelectedItem)
+                    frmMain.libDB.changeCustLatLngAreaValidDateCustUserDO(this.txtCustName.Text, "" + cmbCustUserName.SelectedItem,
                                                                                 this.txtCustLat.Text, this.txtCustLng.Text, this.txtCustArea.Text, LibUtil.convertFullDateToDBdate(this.txtValidDate.Text));
             }
 
@@ -366,7 +366,7 @@ namespace TrackManage_v_1_0
             {
                 for (int rIdx = 0; rIdx < allNameData.Count; rIdx++)
                 {
-                    this.cmbCustUserName.Items.Add(string.Concat(allNameData[rIdx]).Replace(LibDB.STR_RS_TOKEN, ""));
+                    this.cmbCustUserName.Items.Add(("" + allNameData[rIdx]).Replace(LibDB.STR_RS_TOKEN, ""));
                 }
             }
         }
