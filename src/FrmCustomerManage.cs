@@ -164,10 +164,10 @@ namespace TrackManage_v_1_0
                 this.strPreValidDate = oneCust.getValidDate();
                 this.strPreCustUser = oneCust.getCustUserName();
             }
-            catch
+            catch (Exception exp)
             {
                 this.tabCtrlCustomer.Visible = false;
-                frmMain.setCurUserName(null);
+                MessageBox.Show("FrmCustomerManage_setTabCtrlCustomer_err=" + exp.ToString());
             }
         }
 
@@ -291,7 +291,7 @@ namespace TrackManage_v_1_0
                 if (file_ok == true)
                 {
                     MessageBox.Show(LangLib.getCaption("msg_Successfully"));
-                    this.idxCurCust--; // idx - 1.
+                    if (this.idxCurCust > 0) this.idxCurCust--; // idx - 1, the first stays first.
                 }
                 else
                     MessageBox.Show(LangLib.getCaption("msg_Fail"));
@@ -389,8 +389,7 @@ namespace TrackManage_v_1_0
             // (1) select IMG file.
             try
             {
-                 OpenFileDialog myfile = new OpenFileDialog();             
-
+                using (OpenFileDialog myfile = new OpenFileDialog())
                 if (myfile.ShowDialog(this) == DialogResult.OK)
                 {
                     string filePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
@@ -404,8 +403,9 @@ namespace TrackManage_v_1_0
                     showCustIMG();
                 }
             }
-            catch
+            catch (Exception exp)
             {
+                MessageBox.Show(exp.Message);
             }
         }
 

@@ -27,11 +27,11 @@ namespace TrackManage_v_1_0
         {
             if (frmMain.libDB.setConnectData(txtDBServer.Text, txtDBPort.Text, txtDBUser.Text, txtDBPWD.Text))
             {
-                FrmMain.setCfgValue(FrmMain.STR_CFG_KEY_DB_SERVER, txtDBServer.Text);
-                FrmMain.setCfgValue(FrmMain.STR_CFG_KEY_DB_PORT, txtDBPort.Text);
-                FrmMain.setCfgValue(FrmMain.STR_CFG_KEY_DB_USER, txtDBUser.Text);
-                FrmMain.setCfgValue(FrmMain.STR_CFG_KEY_DB_PWD, txtDBPWD.Text);
-                MessageBox.Show(LangLib.getCaption("msg_settingSuccess"));
+                bool bRet = FrmMain.setCfgValue(FrmMain.STR_CFG_KEY_DB_SERVER, txtDBServer.Text);
+                bRet &= FrmMain.setCfgValue(FrmMain.STR_CFG_KEY_DB_PORT, txtDBPort.Text);
+                bRet &= FrmMain.setCfgValue(FrmMain.STR_CFG_KEY_DB_USER, txtDBUser.Text);
+                bRet &= FrmMain.setCfgValue(FrmMain.STR_CFG_KEY_DB_PWD, txtDBPWD.Text);
+                MessageBox.Show(LangLib.getCaption(bRet ? "msg_settingSuccess" : "msg_settingFail"));
                 return;
             }
             MessageBox.Show(LangLib.getCaption("msg_settingFail"));

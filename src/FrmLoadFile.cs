@@ -238,10 +238,11 @@ namespace TrackManage_v_1_0
         public bool parseDataFromFile(string v_cur_user, string v_strGMT, string v_strFullFN, string v_start_time, string v_end_time, bool v_will_cover)
         {
             bool bRet;
+            StreamReader reader = null;
             try
             {
                 this.idxReadCnt = 0;
-                StreamReader reader = new StreamReader(v_strFullFN);
+                reader = new StreamReader(v_strFullFN);
                 string strLine = null;
                 string strNextNMEA = null;
                 while ((strLine = reader.ReadLine()) != null)
@@ -276,6 +277,10 @@ namespace TrackManage_v_1_0
             }
             catch (Exception exception)
             {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
                 LibDB.errorDO(exception);
                 bRet = false;
             }
@@ -301,8 +306,9 @@ namespace TrackManage_v_1_0
                     this.lstFileLoggerData.Items.Add(Path.GetFileName(this.loggerDataFiles[i]));
                 }
             }
-            catch
+            catch (Exception exception)
             {
+                MessageBox.Show(exception.Message);
             }
         }
     }

@@ -203,7 +203,7 @@ namespace TrackManage_v_1_0
             return htCfg.ContainsKey( v_strKey ) ? (string)htCfg[v_strKey] : "";
         }
 
-        public static void setCfgValue( string v_strKey, string v_strValue )
+        public static bool setCfgValue( string v_strKey, string v_strValue )
         {
             Hashtable htCfg = readKeyValueFile( getAppFilePath( STR_CFG_FILE ) );
             htCfg[v_strKey] = v_strValue;
@@ -212,7 +212,7 @@ namespace TrackManage_v_1_0
             {
                 strData += de.Key + "=" + de.Value + Environment.NewLine;
             }
-            LibIO.saveDataToFile( getAppFilePath( STR_CFG_FILE ), strData );
+            return LibIO.saveDataToFile( getAppFilePath( STR_CFG_FILE ), strData );
         }
         #endregion
     }

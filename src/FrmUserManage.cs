@@ -867,12 +867,13 @@ namespace TrackManage_v_1_0
         // 點選User
         private void treeUser_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
+            bool isAddMod = (this.mod == 0);
             this.mod = 1;
             string val = e.Node.Text;
             this.idxPreUser = this.idxCurUser;
             if ((val != LangLib.getCaption("treeViewRootCapUser") ) && (val != LangLib.getCaption("treeViewNoDataCap")))
             {
-                if ( this.idxCurUser == e.Node.Index ) return;
+                if ( this.idxCurUser == e.Node.Index && !isAddMod ) return;
                 this.idxCurUser = e.Node.Index;
                 
                 this.setTabCtrlUser();
@@ -947,7 +948,7 @@ namespace TrackManage_v_1_0
                 if (bRet == true)
                 {
                     MessageBox.Show(LangLib.getCaption("msg_Successfully"));
-                    this.idxCurUser--;
+                    if (this.idxCurUser > 0) this.idxCurUser--;
                 }
                 else
                 {
@@ -1009,10 +1010,11 @@ namespace TrackManage_v_1_0
                 this.strPreWorkingHRST = oneUser.getWorkingHRST();
                 this.strPreWorkingHRED = oneUser.getWorkingHRED();
             }
-            catch
+            catch (Exception exp)
             {
                 this.tabCtrlUser.Visible = false;
                 frmMain.setCurUserName(null);
+                MessageBox.Show("FrmUserManage_setTabCtrlUser_err=" + exp.ToString());
             }
         }
 

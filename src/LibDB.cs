@@ -1046,6 +1046,7 @@ namespace TrackManage_v_1_0
             }
             catch (Exception e)
             {
+                errorDO(e);
             }
             return ret;
         }
@@ -1070,7 +1071,7 @@ namespace TrackManage_v_1_0
             }
             catch (Exception e)
             {
-
+                errorDO(e);
             }
             return ret;
         }
@@ -1258,7 +1259,7 @@ namespace TrackManage_v_1_0
                 v_db =  v_db * 1.852;
                 v_db = v_db / 3600;
 
-                string strKM = String.Format("{0}", v_db);
+                string strKM = String.Format("{0:0.##########}", v_db);
                 int dotPos = strKM.IndexOf(".");
                 return strKM.Substring(0, dotPos + 3);
             }
@@ -1460,6 +1461,8 @@ namespace TrackManage_v_1_0
                 String date = LibDB.getDateFromDBTableName( cur_tbName_RMC );
 
                 string[] aryWorkingHR = frmMain.libDB.getWorkingHRByUser(user);
+                // 버퍼에 있는것을 flush (멈춘 기록의 시간도 집계에 들어가도록 먼저)
+                flushBufRMC( cur_tbName_RMC, isWillCover );
                 this.modifySumKM( user, date, LibUtil.trimColonStr(aryWorkingHR[0]), LibUtil.trimColonStr(aryWorkingHR[1]) ); // 이전 일자를 집계한경우 주행거리계산하기
 
                 // 상차거리계산
@@ -1475,11 +1478,10 @@ namespace TrackManage_v_1_0
                             LibUtil.trimColonStr(aryWorkingHR[0]), LibUtil.trimColonStr(aryWorkingHR[1]) );
                     }
                 }
-                // 버퍼에 있는것을 flush
-                flushBufRMC( cur_tbName_RMC, isWillCover );
             }
-            catch
+            catch ( Exception e )
             {
+                errorDO( e );
             }
         }
 
@@ -1638,8 +1640,9 @@ namespace TrackManage_v_1_0
                 }
                 return true;
             }
-            catch
+            catch (Exception e)
             {
+                errorDO(e);
             }
             return false;
         }

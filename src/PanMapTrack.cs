@@ -68,8 +68,9 @@ namespace TrackManage_v_1_0
                     playTrack();
                 }
             }
-            catch (Exception)
+            catch (Exception exp)
             {
+                MessageBox.Show("PanMapTrack_showTrackMap_err" + exp);
             }
         }
 
@@ -173,7 +174,7 @@ namespace TrackManage_v_1_0
                 {
                     if(v_ary.Count > INT_TRACK_MAX_POINT) //超出定義值執行篩選
                     {
-                        int mod = v_ary.Count / INT_TRACK_MAX_POINT;
+                        int mod = (v_ary.Count + INT_TRACK_MAX_POINT - 1) / INT_TRACK_MAX_POINT;
                         for (int i = 0; i < v_ary.Count; i++)
                         {
                             if (i % mod == 0)

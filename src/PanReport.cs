@@ -102,6 +102,7 @@ namespace TrackManage_v_1_0 {
 			} else {
 				webReport.Document.Body.InnerHtml = "";
 				MessageBox.Show(LangLib.getCaption("msg_no_data_match"));
+				return;
 			}
 			//HTML///////////////////////////////////////////////////////////////////-
 			string strHTML = "";

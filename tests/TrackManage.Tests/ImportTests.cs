@@ -32,6 +32,13 @@ namespace TrackManage.Tests
                 Logger.query("SELECT user_name, vdate, total_km, total_sec FROM " + DBFixture.DB_NAME + ".day_total WHERE user_name='u_imp'"));
             // within 50 m of the customer from 09:00:02 to 09:00:11
             Assert.Equal(9, frmMain.libDB.getCustDayTotalByCust("c_imp"));
+
+            // a file that ends while stopped: its last stop row counts in the day total
+            Logger.import(frmMain, "u_imp", Logger.write("u_imp2", Logger.day("030124", "0.0")));
+            Assert.Equal("0.01[|]13[|]",
+                Logger.query("SELECT total_km, total_sec FROM " + DBFixture.DB_NAME + ".day_total WHERE user_name='u_imp' AND vdate='240103'"));
+            // 0.1 knot-seconds are 0.00005 km
+            Assert.Equal("0.00", frmMain.libDB.getTotalKMStr(0.1));
         }
 
         [Fact]

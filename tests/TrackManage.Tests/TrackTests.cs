@@ -46,6 +46,8 @@ namespace TrackManage.Tests
             ArrayList thin = pan.getFilterAryLatLng(rows);
             Assert.Equal(PanMapTrack.INT_TRACK_MAX_POINT, thin.Count);
             Assert.Equal("row3", thin[1]);
+            // one point over the maximum: every second point
+            Assert.Equal(76, pan.getFilterAryLatLng(rows.GetRange(0, PanMapTrack.INT_TRACK_MAX_POINT + 1)).Count);
             rows.RemoveRange(0, PanMapTrack.INT_TRACK_MAX_POINT * 2);
             Assert.Same(rows, pan.getFilterAryLatLng(rows));
         }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Reflection;
+using System.Windows.Forms;
 using TrackManage_v_1_0;
 using Xunit;
 
@@ -38,6 +40,26 @@ namespace TrackManage.Tests
             Assert.True(frmMain.libDB.deleteOneUser(one.getUserNO()));
             Assert.Null(findUser("u_crud"));
             Assert.Empty(OneUser.parseUserData(null));
+        }
+
+        [Fact]
+        public void ClickOnTheSelectedUserLeavesAddModeWithItsProfile()
+        {
+            Logger.addUser(frmMain, "u_tree");
+            FrmUserManage frm = new FrmUserManage(frmMain);
+            frm.Show();
+            TreeView tree = (TreeView)typeof(FrmUserManage).GetField("treeUser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            TextBox txtUserName = (TextBox)typeof(FrmUserManage).GetField("txtUserName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            MethodInfo click = typeof(FrmUserManage).GetMethod("treeUser_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            TreeNode node = tree.Nodes[0].Nodes[0];
+            click.Invoke(frm, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+            string name = txtUserName.Text;
+            Assert.NotEqual("", name);
+
+            frm.addMod();
+            click.Invoke(frm, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+            Assert.Equal(name, txtUserName.Text);
+            frm.Close();
         }
 
         [Fact]
