@@ -51,13 +51,13 @@ namespace TrackManage.Tests
             TreeView tree = (TreeView)typeof(FrmUserManage).GetField("treeUser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
             TextBox txtUserName = (TextBox)typeof(FrmUserManage).GetField("txtUserName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
             MethodInfo click = typeof(FrmUserManage).GetMethod("treeUser_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            TreeNode node = tree.Nodes[0].Nodes[0];
-            click.Invoke(frm, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+            object[] clickFirstUser = { tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0].Nodes[0], MouseButtons.Left, 1, 0, 0) };
+            click.Invoke(frm, clickFirstUser);
             string name = txtUserName.Text;
             Assert.NotEqual("", name);
 
             frm.addMod();
-            click.Invoke(frm, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+            click.Invoke(frm, clickFirstUser);
             Assert.Equal(name, txtUserName.Text);
             frm.Close();
         }
